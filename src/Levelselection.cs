@@ -1,0 +1,218 @@
+using UnityEngine;
+using Prime31;
+
+public class Levelselection : MonoBehaviour {
+    public static string selectedbike;
+    public GameObject unlock_levels;
+    GameObject f1btns,f2btns;
+    Shader shader1;
+    Texture2D before,after;
+   GameObject level1,level2,level3,level4,level5,level6,level7,level8,level9,level10;
+    static GameObject fbShareButton;
+    GameObject fiveUnlock,sevenUnlock,eightUnlock,nineUnlock;
+    int bikesUnlocked;
+    public static bool cameFromLevelCompeter;
+    public static selectedBikeData mee;
+    public GameObject lockTex2;
+    RaycastHit hit = new RaycastHit();
+    
+    Ray ray = new Ray();
+	// Use this for initialization
+	void Start () {
+        SelectCar.clickCount = 0;
+        before = Resources.Load("lock") as Texture2D;
+        after = Resources.Load("unlock") as Texture2D;
+
+        level1 = GameObject.Find("Level1");
+        level1.transform.renderer.material.mainTexture = after;
+        
+        level2 = GameObject.Find("Level2");
+        level2.transform.renderer.material.mainTexture = before;
+        
+        level3 = GameObject.Find("Level3");
+        level3.transform.renderer.material.mainTexture = before;
+
+        level4 =GameObject.Find("Level4");
+        level4.transform.renderer.material.mainTexture = before;
+
+        level5 = GameObject.Find("Level5");
+        level5.transform.renderer.material.mainTexture = before;
+
+        level6 = GameObject.Find("Level6");
+        level6.transform.renderer.material.mainTexture = before;
+
+        level7 = GameObject.Find("Level7");
+        level7.transform.renderer.material.mainTexture = before;
+
+        level8 = GameObject.Find("Level8");
+        level8.transform.renderer.material.mainTexture = before;
+
+        level9 = GameObject.Find("Level9");
+        level9.transform.renderer.material.mainTexture = before;
+
+        level10 = GameObject.Find("Level10");
+        level10.transform.renderer.material.mainTexture = before;
+
+        fiveUnlock = GameObject.Find("5Unlock");
+        sevenUnlock = GameObject.Find("7Unlock");
+        eightUnlock = GameObject.Find("8Unlock");
+        nineUnlock = GameObject.Find("9Unlock");
+        fbShareButton = GameObject.Find("fbshare");
+        checkBikesLockStatus();
+	}
+	void move(Vector2 position)
+
+{
+
+}
+
+	// Update is called once per frame
+    void Update()
+    {
+        if (Input.GetMouseButtonDown(0))
+        {
+            move(Input.mousePosition);
+            ray = Camera.main.ScreenPointToRay(Input.mousePosition);
+
+            if (Physics.Raycast(ray, out hit, 100.0f))
+            {
+                if (hit.transform.name == "Level1")
+                {
+                    selectedbike = "LEVEL1";
+                    print(selectedbike + "got selected");
+                    goToOtherLevel();
+                }
+                if (hit.transform.name == "UnlockLevels")
+                {
+                    print("UnlockLevels.....");
+                }
+                if (hit.transform.name == "Level2" && PlayerPrefs.GetInt(gameEnum.LevelsUnlocked) >= 2)
+                {
+                    level2.transform.renderer.material.mainTexture = after;
+                    selectedbike = "LEVEL2";
+                    goToOtherLevel();
+                }
+                if (hit.transform.name == "Level3" && PlayerPrefs.GetInt(gameEnum.LevelsUnlocked) >= 3)
+                {
+                   
+                    level3.transform.renderer.material.mainTexture = after;
+                    selectedbike = "LEVEL3";
+                    goToOtherLevel();
+                }
+                if (hit.transform.name == "Level4" && PlayerPrefs.GetInt(gameEnum.LevelsUnlocked) >= 4)
+                {
+
+                    level4.transform.renderer.material.mainTexture = after;
+                    selectedbike = "LEVEL4";
+                    goToOtherLevel();
+                }
+                if (hit.transform.name == "Level5" && PlayerPrefs.GetInt(gameEnum.LevelsUnlocked) >= 5)
+                {
+                    level5.transform.renderer.material.mainTexture = after;
+                    selectedbike = "LEVEL5";
+                    goToOtherLevel();
+                }
+                if (hit.transform.name == "Level6" && PlayerPrefs.GetInt(gameEnum.LevelsUnlocked) >= 6)
+                {
+                    level6.transform.renderer.material.mainTexture = after;
+                    selectedbike = "LEVEL6";
+                    goToOtherLevel();
+                }
+                
+                if (hit.transform.name == "Level7" && PlayerPrefs.GetInt(gameEnum.LevelsUnlocked) >= 7)
+                {
+                    level7.transform.renderer.material.mainTexture = after;
+                    selectedbike = "LEVEL7";
+                    goToOtherLevel();
+                }
+
+                if (hit.transform.name == "Level8" && PlayerPrefs.GetInt(gameEnum.LevelsUnlocked) >= 8)
+                {
+                    level8.transform.renderer.material.mainTexture = after;
+                    selectedbike = "LEVEL8";
+                    goToOtherLevel();
+                }
+
+                if (hit.transform.name == "Level9" && PlayerPrefs.GetInt(gameEnum.LevelsUnlocked) >= 9)
+                {
+                    level9.transform.renderer.material.mainTexture = after;
+                    selectedbike = "LEVEL9";
+                    goToOtherLevel();
+                }
+
+                if (hit.transform.name == "Level10" && PlayerPrefs.GetInt(gameEnum.LevelsUnlocked) >= 10)
+                {
+                    level10.transform.renderer.material.mainTexture = after;
+                    selectedbike = "LEVEL10";
+                    goToOtherLevel();
+                }
+
+
+            }
+            
+
+
+        }
+	}
+
+    void goToOtherLevel() {
+        if (cameFromLevelCompeter)
+        {
+            cameFromLevelCompeter = false;
+        }
+        else
+        {
+            Loading.levelName = selectedbike;
+            Application.LoadLevel("Loading");
+        }
+    }
+    public void checkBikesLockStatus()
+    {
+        lockTex2 = GameObject.Find("fbshare");
+        GameObject lockTex3 = GameObject.Find("lock3");
+        GameObject lockTex4 = GameObject.Find("lock4");
+        GameObject lockTex5 = GameObject.Find("lock5");
+        
+        if ((PlayerPrefs.GetInt(gameEnum.LevelsUnlocked)) >= 2) {
+            level2.transform.renderer.material.mainTexture = after;
+        }
+        if ((PlayerPrefs.GetInt(gameEnum.LevelsUnlocked))>= 3)
+        {
+            level3.transform.renderer.material.mainTexture = after;
+        }
+        if ((PlayerPrefs.GetInt(gameEnum.LevelsUnlocked))>= 4)
+        {
+            level4.transform.renderer.material.mainTexture = after;
+        }
+        if ((PlayerPrefs.GetInt(gameEnum.LevelsUnlocked))>= 5)
+        {
+            level5.transform.renderer.material.mainTexture = after;
+        }
+        if ((PlayerPrefs.GetInt(gameEnum.LevelsUnlocked))>= 6)
+        {
+            level6.transform.renderer.material.mainTexture = after;
+        }
+        if ((PlayerPrefs.GetInt(gameEnum.LevelsUnlocked))>= 7)
+        {
+            level7.transform.renderer.material.mainTexture = after;
+        }
+        if ((PlayerPrefs.GetInt(gameEnum.LevelsUnlocked)) >= 8)
+        {
+            level8.transform.renderer.material.mainTexture = after;
+        }
+        if ((PlayerPrefs.GetInt(gameEnum.LevelsUnlocked)) >= 9)
+        {
+            level9.transform.renderer.material.mainTexture = after;
+        }
+        if ((PlayerPrefs.GetInt(gameEnum.LevelsUnlocked)) >= 10)
+        {
+            level10.transform.renderer.material.mainTexture = after;
+        }
+        }
+
+    public static void unlockShareBike()
+    {
+        GameObject lockTex2 = GameObject.Find("lock2");
+        fbShareButton.SetActive(false);
+    }
+}
