@@ -535,7 +535,7 @@ public class JControlledCar : JCar
 		
 	// Once the car has landed and the buttons are shown, the controls turn on and the body becomes
 	// non-kinematic.
-	if(waypoints.islanded && newsmoothfollow.showbtns){
+	if(waypoints.islanded && newsmoothfollow.showbtns && !(levelcomplete)){
 		multitouch.controls.SetActive(true);
 		
 		rigidbody.isKinematic = false;

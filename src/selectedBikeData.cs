@@ -34,7 +34,7 @@ public class selectedBikeData : MonoBehaviour {
 		bg.guiTexture.pixelInset = new Rect (0, 0, Screen.width, Screen.height);
 		store = GameObject.Find ("store").guiTexture;
 		store.guiTexture.pixelInset = new Rect (0, 0, Screen.width / 6, Screen.width / 19);
-		lockTex2=GameObject.Find("lock3").guiTexture;
+		lockTex2=GameObject.Find("lock2").guiTexture;
 		lockTex3=GameObject.Find("lock3").guiTexture;
 		lockTex4=GameObject.Find("lock4").guiTexture;
 		lockTex5=GameObject.Find("lock5").guiTexture;
@@ -200,7 +200,7 @@ public class selectedBikeData : MonoBehaviour {
 				flight33.gameObject.SetActive (true);
 			}
 			
-			if(PlayerPrefs.GetInt(gameEnum.LevelsUnlocked) > 6){
+			if(PlayerPrefs.GetInt(gameEnum.LevelsUnlocked) > 7){
 				flight41.gameObject.SetActive (false);
 				flight42.gameObject.SetActive (false);
 				flight43.gameObject.SetActive (true);

@@ -1,0 +1,28 @@
+/*
+ * The parking spot's front trigger zone: isfront is true while the vehicle is inside it.
+ */
+using UnityEngine;
+
+public class frontcheck : MonoBehaviour {
+	public static bool isfront;
+	
+	void Awake () {
+		isfront = false;
+	}
+	
+	void OnTriggerEnter (Collider other) {
+		if(IsVehicle(other)) {
+			isfront = true;
+		}
+	}
+	
+	void OnTriggerExit (Collider other) {
+		if(IsVehicle(other)) {
+			isfront = false;
+		}
+	}
+	
+	bool IsVehicle (Collider other) {
+		return other.attachedRigidbody != null && other.attachedRigidbody.GetComponent<JControlledCar>() != null;
+	}
+}
