@@ -1,6 +1,6 @@
 /*
- * Takes the child count of the truck object at start and, on each collision, logs that many
- * children of the object it hit, by index.
+ * Takes the child count of the truck object at start and, on each collision, logs each child of
+ * the object it hit, by index.
  */
 using UnityEngine;
 
@@ -19,7 +19,7 @@ public class spark : MonoBehaviour {
 
 void OnCollisionEnter(Collision col)
 	{
-		for(int i=0;i<n;i++)
+		for(int i=0;i<col.gameObject.transform.childCount;i++)
 		{
 			if(col.gameObject.name=="truck")
 			{
