@@ -259,4 +259,19 @@ public class PartsTests : Play
 		finally { JControlledCar.skip = false; }
 		Assert.True(second.isPlaying);
 	}
+
+	[Fact]
+	public void Smooth_camera_eases_to_its_offset_looks_at_the_player_and_shows_the_time()
+	{
+		Transform player = Put("player", 10);
+		smooth cam = Add<smooth>("cam", 10, 0, -100);
+		cam.player = player;
+		Engine.Wait(4.9f);
+		Assert.Equal(1.2f, cam.smooth1); // low for the first five seconds
+		Engine.Wait(20);
+		Assert.Equal(6f, cam.smooth1);
+		Near(15, 16, 45, cam.transform.position); // the player plus (5, 16, 45)
+		Assert.True(Vector3.Distance(cam.transform.forward, (player.position - cam.transform.position).normalized) < 0.01f);
+		Assert.Equal("00:24", Engine.drawn[0].text);
+	}
 }

@@ -407,9 +407,8 @@ namespace UnityEngine
 					}
 					else
 					{
-						Vector3 point = (a.transform.position + b.transform.position) / 2;
-						Deliver(a, "OnCollisionEnter", new Collision { collider = b, contacts = new[] { new ContactPoint { point = point, thisCollider = a, otherCollider = b } } });
-						Deliver(b, "OnCollisionEnter", new Collision { collider = a, contacts = new[] { new ContactPoint { point = point, thisCollider = b, otherCollider = a } } });
+						Deliver(a, "OnCollisionEnter", new Collision { collider = b, contacts = new[] { new ContactPoint { thisCollider = a } } });
+						Deliver(b, "OnCollisionEnter", new Collision { collider = a, contacts = new[] { new ContactPoint { thisCollider = b } } });
 					}
 				}
 			foreach (Tuple<Collider, Collider> pair in touching)

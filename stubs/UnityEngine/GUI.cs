@@ -28,7 +28,6 @@ namespace UnityEngine
 
 	public class GUIText : Behaviour
 	{
-		public string text;
 		public Vector2 pixelOffset;
 	}
 

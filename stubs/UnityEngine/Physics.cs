@@ -105,16 +105,13 @@ namespace UnityEngine
 	public struct RaycastHit
 	{
 		public Vector3 point;
-		public float distance;
 		public Collider collider;
 		public Transform transform { get { return collider == null ? null : collider.transform; } }
 	}
 
 	public struct ContactPoint
 	{
-		public Vector3 point;
 		public Collider thisCollider;
-		public Collider otherCollider;
 	}
 
 	public class Collision
@@ -156,7 +153,7 @@ namespace UnityEngine
 				if (d >= 0 && d <= best)
 				{
 					best = d;
-					hitInfo = new RaycastHit { collider = c, distance = d, point = ray.origin + ray.direction * d };
+					hitInfo = new RaycastHit { collider = c, point = ray.origin + ray.direction * d };
 				}
 			}
 			return hitInfo.collider != null;
