@@ -11,18 +11,14 @@ public class backcheck : MonoBehaviour {
 	}
 	
 	void OnTriggerEnter (Collider other) {
-		if(IsVehicle(other)) {
+		if(frontcheck.IsVehicle(other)) {
 			isback = true;
 		}
 	}
 	
 	void OnTriggerExit (Collider other) {
-		if(IsVehicle(other)) {
+		if(frontcheck.IsVehicle(other)) {
 			isback = false;
 		}
-	}
-	
-	bool IsVehicle (Collider other) {
-		return other.attachedRigidbody != null && other.attachedRigidbody.GetComponent<JControlledCar>() != null;
 	}
 }

@@ -22,7 +22,10 @@ public class frontcheck : MonoBehaviour {
 		}
 	}
 	
-	bool IsVehicle (Collider other) {
+	/// <summary>
+	/// The vehicle: a collider whose rigidbody holds a JControlledCar; backcheck asks the same.
+	/// </summary>
+	public static bool IsVehicle (Collider other) {
 		return other.attachedRigidbody != null && other.attachedRigidbody.GetComponent<JControlledCar>() != null;
 	}
 }
