@@ -32,7 +32,7 @@ namespace UnityEngine
 			return c;
 		}
 
-		/// <summary>The distance along the ray to this box, or -1 when the ray misses it.</summary>
+		/// <summary>The distance along the ray to this box, or -1 when the ray misses it or starts inside it.</summary>
 		internal float Hit(Ray ray)
 		{
 			Quaternion inv = Quaternion.Inverse(transform.rotation);
@@ -50,8 +50,8 @@ namespace UnityEngine
 				near = System.Math.Max(near, System.Math.Min(t1, t2));
 				far = System.Math.Min(far, System.Math.Max(t1, t2));
 			}
-			if (far < 0 || near > far) return -1;
-			return System.Math.Max(near, 0);
+			if (near < 0 || near > far) return -1;
+			return near;
 		}
 	}
 
