@@ -392,7 +392,7 @@ public class JControlledCar : JCar
 	
 	/// <summary>
 	/// Only an object named obstacle counts: the backfire moves to the touched collider, the car
-	/// stops, the phone vibrates and the fail scene loads.
+	/// stops, the phone vibrates and two seconds later the fail scene loads.
 	/// </summary>
 	void OnCollisionEnter(Collision col){
 		
@@ -420,7 +420,6 @@ public class JControlledCar : JCar
 				
 				Handheld.Vibrate();
 				
-				LevelFail();
 				 
 			}
 		
@@ -497,6 +496,8 @@ public class JControlledCar : JCar
 	
 	IEnumerator wait2(float sec) {
         yield return new WaitForSeconds(sec);
+        
+		LevelFail();
 	}
 	
 		/// <summary>

@@ -134,7 +134,7 @@ public class smooth : MonoBehaviour
         text = string.Format("{0:00}:{1:00}", displayMinutes, displaySeconds);
 
         // A 100 × 50 pixel label whose right edge is at the screen's horizontal center.
-        GUI.Label(new Rect(Screen.width / 2 - 100, Screen.height / 20, 100f, 50f), text);
+        GUI.Label(new Rect(Screen.width / 2 - 100, Screen.height / 20, 100f, 50f), text, myStyle);
     }
     
     //Reset Player's time for new game

@@ -14,6 +14,7 @@ public class waypoints : MonoBehaviour {
 	public static bool camerachange;
 	public static bool cam8;
 	public static bool tyrestraight;
+	private bool waiting, waited;
 
 
 	// Use this for initialization
@@ -60,13 +61,18 @@ public class waypoints : MonoBehaviour {
 		}
 
 		if(targetwaypoint==3){
-			StartCoroutine(wait());
+			if(!waiting){
+				waiting=true;
+				StartCoroutine(wait());
+			}
+			if(waited){
 			tyrestraight=true;
 			speed=50f;
 			
 			if(speed>=0f){
 				speed=speed-speed/1.75f;
 				}
+			}
 		}
 		_transform.position=Vector3.MoveTowards(_transform.position,waypoints1[targetwaypoint].position,Time.deltaTime*speed);
 		
@@ -88,5 +94,6 @@ public class waypoints : MonoBehaviour {
 
 	IEnumerator wait(){
 		yield return new WaitForSeconds(1.5f);
+		waited=true;
 	}
 }

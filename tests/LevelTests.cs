@@ -44,6 +44,8 @@ public class LevelTests : Play
 		Assert.DoesNotContain(Engine.drawn, d => d.text != null);
 		Engine.Wait(1);
 		Assert.Equal(0.6f, At("helpPop").y, 3);
+		Engine.Wait(0.1f); // the last leg keeps its speed for 1.5 s before slowing
+		Assert.Equal(At("w4"), Car.transform.position);
 		Engine.Wait(5);
 		Assert.Equal(At("w4"), Car.transform.position);
 		Assert.True(Car.rigidbody.useGravity);
@@ -229,6 +231,7 @@ public class LevelTests : Play
 		Assert.True(backfire.active);
 		Assert.Equal(car.position, backfire.transform.position);
 		Assert.Contains("Handheld.Vibrate", Engine.logs);
+		Engine.Wait(2);
 		Assert.Equal("levelfail", Application.loadedLevelName);
 	}
 
