@@ -299,7 +299,6 @@ public class JControlledCar : JCar
 		}
 		else if(isbrake && accel >= 0)
 		{
-			float rpm = accel;
 			accel = 0f;
 			rigidbody.drag = 2.0f;
 		}
@@ -349,7 +348,7 @@ public class JControlledCar : JCar
 
 		// Both sensors must be true at the same time. Level 10 loads gamewin and every other level
 		// loads levelcomplete after 7 seconds, while zero velocity and heavy drag hold the car.
-		if(backcheck.isback && frontcheck.isfront || frontcheck.isfront && backcheck.isback)
+		if(backcheck.isback && frontcheck.isfront)
 		{
 			
 			if(currentlevel != 10){

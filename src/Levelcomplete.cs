@@ -160,16 +160,15 @@ public class Levelcomplete : MonoBehaviour {
 
 	
 	void OnGUI(){
-		float fontsize=Screen.width/35;
-		textStyle.fontSize = int.Parse(fontsize.ToString());
+		textStyle.fontSize = Screen.width/35;
 		textStyle.normal.textColor = Color.white;
 		textStyle.font=scoreFont;
 		
 		//---for score
 	
-		GUI.Label(new Rect(Screen.width/1.87f,Screen.height/2,200, 100), ""+PlayerPrefs.GetInt(gameEnum.Score).ToString(), textStyle);
+		GUI.Label(new Rect(Screen.width/1.87f,Screen.height/2,200, 100), PlayerPrefs.GetInt(gameEnum.Score).ToString(), textStyle);
 
-		GUI.Label(new Rect(Screen.width/3f,Screen.height/2,200, 100), ""+levelscore.ToString(), textStyle);
+		GUI.Label(new Rect(Screen.width/3f,Screen.height/2,200, 100), levelscore.ToString(), textStyle);
 		
 
 

@@ -169,9 +169,6 @@ public class Levelselection : MonoBehaviour {
     public void checkBikesLockStatus()
     {
         lockTex2 = GameObject.Find("fbshare");
-        GameObject lockTex3 = GameObject.Find("lock3");
-        GameObject lockTex4 = GameObject.Find("lock4");
-        GameObject lockTex5 = GameObject.Find("lock5");
         
         if ((PlayerPrefs.GetInt(gameEnum.LevelsUnlocked)) >= 2) {
             level2.transform.renderer.material.mainTexture = after;
@@ -212,7 +209,6 @@ public class Levelselection : MonoBehaviour {
 
     public static void unlockShareBike()
     {
-        GameObject lockTex2 = GameObject.Find("lock2");
         fbShareButton.SetActive(false);
     }
 }

@@ -69,14 +69,13 @@ public class newsmoothfollow : MonoBehaviour
         // remainder to be a whole number; a shorter name makes Substring throw, and a non-numeric
         // remainder makes Parse throw.
         string split_lname = lname.Substring(5);
-        string show_lname = split_lname.ToString();
 
-        print("lname" + show_lname);
-        if (int.Parse(show_lname) != 80)
+        print("lname" + split_lname);
+        if (int.Parse(split_lname) != 80)
         {
             StartCoroutine(wait(1));
         }
-        else if (int.Parse(show_lname) == 80)
+        else if (int.Parse(split_lname) == 80)
         {
             // Level 80 hides the buttons, and seven seconds later wait1 switches the camera to
             // mode 4 and shows them again.

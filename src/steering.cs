@@ -50,8 +50,7 @@ public class steering : MonoBehaviour {
 		}
         else if (Input.GetMouseButtonUp(0))
         {
-			float credittingValue=0.1f;
-			angle=credittingValue;
+			angle=0.1f;
 			rotating = false;
 		}
 

@@ -18,7 +18,7 @@ public class xmlloading : MonoBehaviour {
 	void Start () {
         loadingtext=GameObject.Find("loadText").guiText;
         loadingtext.pixelOffset = new Vector2(Screen.width / 2.2f, Screen.width/2);
-        bgtexture = GameObject.Find("wheel").guiTexture as GUITexture;
+        bgtexture = GameObject.Find("wheel").guiTexture;
         bgtexture.guiTexture.pixelInset = new Rect(0, 0, Screen.width, Screen.height);
         // A square one fifth of the screen width whose left edge and top both derive from the
         // width; for example, 1280 wide gives x 556.5, y 256 and size 256.
