@@ -446,14 +446,14 @@ public class JControlledCar : JCar
 	/// <summary>
 	/// Records touching the trigger zones named front or back.
 	/// </summary>
-	void OnTriggerEnter(Collider cold)
+	void OnTriggerEnter(Collider other)
 	{
-		if(cold.gameObject.name == "front")
+		if(other.gameObject.name == "front")
 		{
 			fronthit = true;
 			print("front "+fronthit);
 		}
-		if(cold.gameObject.name == "back")
+		if(other.gameObject.name == "back")
 		{
 			backhit = true;
 		}

@@ -2,7 +2,7 @@ using UnityEngine;
 using Prime31;
 
 public class Levelselection : MonoBehaviour {
-    public static string selectedbike;
+    public static string selectedlevel;
     public GameObject unlock_levels;
     GameObject f1btns,f2btns;
     Shader shader1;
@@ -58,7 +58,7 @@ public class Levelselection : MonoBehaviour {
         eightUnlock = GameObject.Find("8Unlock");
         nineUnlock = GameObject.Find("9Unlock");
         fbShareButton = GameObject.Find("fbshare");
-        checkBikesLockStatus();
+        checkLevelsLockStatus();
 	}
 	void move(Vector2 position)
 
@@ -78,8 +78,8 @@ public class Levelselection : MonoBehaviour {
             {
                 if (hit.transform.name == "Level1")
                 {
-                    selectedbike = "LEVEL1";
-                    print(selectedbike + "got selected");
+                    selectedlevel = "LEVEL1";
+                    print(selectedlevel + "got selected");
                     goToOtherLevel();
                 }
                 if (hit.transform.name == "UnlockLevels")
@@ -89,61 +89,61 @@ public class Levelselection : MonoBehaviour {
                 if (hit.transform.name == "Level2" && PlayerPrefs.GetInt(gameEnum.LevelsUnlocked) >= 2)
                 {
                     level2.transform.renderer.material.mainTexture = after;
-                    selectedbike = "LEVEL2";
+                    selectedlevel = "LEVEL2";
                     goToOtherLevel();
                 }
                 if (hit.transform.name == "Level3" && PlayerPrefs.GetInt(gameEnum.LevelsUnlocked) >= 3)
                 {
                    
                     level3.transform.renderer.material.mainTexture = after;
-                    selectedbike = "LEVEL3";
+                    selectedlevel = "LEVEL3";
                     goToOtherLevel();
                 }
                 if (hit.transform.name == "Level4" && PlayerPrefs.GetInt(gameEnum.LevelsUnlocked) >= 4)
                 {
 
                     level4.transform.renderer.material.mainTexture = after;
-                    selectedbike = "LEVEL4";
+                    selectedlevel = "LEVEL4";
                     goToOtherLevel();
                 }
                 if (hit.transform.name == "Level5" && PlayerPrefs.GetInt(gameEnum.LevelsUnlocked) >= 5)
                 {
                     level5.transform.renderer.material.mainTexture = after;
-                    selectedbike = "LEVEL5";
+                    selectedlevel = "LEVEL5";
                     goToOtherLevel();
                 }
                 if (hit.transform.name == "Level6" && PlayerPrefs.GetInt(gameEnum.LevelsUnlocked) >= 6)
                 {
                     level6.transform.renderer.material.mainTexture = after;
-                    selectedbike = "LEVEL6";
+                    selectedlevel = "LEVEL6";
                     goToOtherLevel();
                 }
                 
                 if (hit.transform.name == "Level7" && PlayerPrefs.GetInt(gameEnum.LevelsUnlocked) >= 7)
                 {
                     level7.transform.renderer.material.mainTexture = after;
-                    selectedbike = "LEVEL7";
+                    selectedlevel = "LEVEL7";
                     goToOtherLevel();
                 }
 
                 if (hit.transform.name == "Level8" && PlayerPrefs.GetInt(gameEnum.LevelsUnlocked) >= 8)
                 {
                     level8.transform.renderer.material.mainTexture = after;
-                    selectedbike = "LEVEL8";
+                    selectedlevel = "LEVEL8";
                     goToOtherLevel();
                 }
 
                 if (hit.transform.name == "Level9" && PlayerPrefs.GetInt(gameEnum.LevelsUnlocked) >= 9)
                 {
                     level9.transform.renderer.material.mainTexture = after;
-                    selectedbike = "LEVEL9";
+                    selectedlevel = "LEVEL9";
                     goToOtherLevel();
                 }
 
                 if (hit.transform.name == "Level10" && PlayerPrefs.GetInt(gameEnum.LevelsUnlocked) >= 10)
                 {
                     level10.transform.renderer.material.mainTexture = after;
-                    selectedbike = "LEVEL10";
+                    selectedlevel = "LEVEL10";
                     goToOtherLevel();
                 }
 
@@ -162,11 +162,11 @@ public class Levelselection : MonoBehaviour {
         }
         else
         {
-            Loading.levelName = selectedbike;
+            Loading.levelName = selectedlevel;
             Application.LoadLevel("Loading");
         }
     }
-    public void checkBikesLockStatus()
+    public void checkLevelsLockStatus()
     {
         lockTex2 = GameObject.Find("fbshare");
         
